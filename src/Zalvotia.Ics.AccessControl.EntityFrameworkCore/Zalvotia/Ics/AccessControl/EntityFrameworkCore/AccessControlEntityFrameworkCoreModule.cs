@@ -25,6 +25,7 @@ public class AccessControlEntityFrameworkCoreModule : AbpModule
             options.AddRepository<AccessControlAreaEmployee, AccessControlAreaEmployeeRepository>();
             options.AddRepository<AccessControlFaceClient, AccessControlFaceClientRepository>();
             options.AddRepository<AccessPersonRecord, AccessPersonRecordRepository>();
+            options.AddRepository<AccessRecordDayCount, AccessRecordDayCountRepository>();
         });
     }
 }

@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.AccessControl;
+
+public static class AccessControlDbProperties
+{
+    public static string DbTablePrefix { get; set; } = "AccessControl";
+
+    public static string DbSchema { get; set; }
+}

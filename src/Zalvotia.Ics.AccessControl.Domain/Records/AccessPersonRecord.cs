@@ -1,0 +1,8 @@
+using System;
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.AccessControl.Records;
+
+public class AccessPersonRecord : Entity<Guid>
+{
+}

@@ -1,0 +1,8 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.AccessControl.Records;
+
+public interface IAccessPersonRecordRepository : IRepository<AccessPersonRecord, Guid>
+{
+}
