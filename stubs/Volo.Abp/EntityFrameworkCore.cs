@@ -105,7 +105,7 @@ namespace Volo.Abp.EntityFrameworkCore
             where TEntity : class
             where TRepository : RepositoryBase
         {
-            foreach (var serviceType in typeof(TRepository).GetInterfaces().Append(typeof(TRepository)))
+            foreach (var serviceType in typeof(TRepository).GetInterfaces())
             {
                 _services.AddTransient(serviceType, serviceProvider =>
                 {
